@@ -275,6 +275,10 @@ UM_AdManager.LoadInterstitialAd();
 			//platform move-----------------------------------------------------
 			if(moveActive && !tutorialPanelActive){
 				transform.Translate(hareket*speed*Time.deltaTime);
+				levelCreateTime-=Time.deltaTime;
+				if(levelCreateTime<=0){
+					levelCreate=true;
+				}
 			}
 			//platform move-----------------------------------------------------
 
@@ -874,11 +878,13 @@ UM_AdManager.LoadInterstitialAd();
 		musicActive=!musicActive;
 
 		if(musicActive){
-			PlayerPrefs.SetInt("music",1);
+			PlayerPrefs.SetInt("musicSave",1);
+			soundsSource.enabled=true;
 		}
 		if(!musicActive){
 		
-			PlayerPrefs.SetInt("music",0);
+			PlayerPrefs.SetInt("musicSave",0);
+			soundsSource.enabled=false;
 		}
 
 	}
@@ -887,12 +893,14 @@ UM_AdManager.LoadInterstitialAd();
 		soundActive=!soundActive;
 	
 		if(soundActive){
-			PlayerPrefs.SetInt("sound",1);
+			PlayerPrefs.SetInt("soundActive",1);
+			GetComponent<AudioSource>().enabled=true;
 		
 		}
 		if(!soundActive){
 		
-			PlayerPrefs.SetInt("sound",0);
+			PlayerPrefs.SetInt("soundActive",0);
+			GetComponent<AudioSource>().enabled=false;
 		}
 	}
 	//language-------------
