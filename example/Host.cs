@@ -17,7 +17,6 @@ public static class Host
 
 	public static void Main()
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Run(line);
@@ -50,7 +49,9 @@ public static class Host
 	/// <summary>Builds scene NAME (in any case) and sends Awake, then Start, to its behaviours.</summary>
 	public static void Load(string name)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		GameObject.scene.Clear();
+		Application.levelToLoad = null;
 		Time.deltaTime = 1 / 60f;
 		RenderSettings.fogColor = new Color(1, 1, 1, 1);
 		switch (name.ToLowerInvariant())
@@ -87,10 +88,8 @@ public static class Host
 			Send("Update");
 			Send("OnGUI");
 			Input.keysDown.Clear();
-			string level = Application.levelToLoad;
-			Application.levelToLoad = null;
-			if (level != null)
-				Load(level);
+			if (Application.levelToLoad != null)
+				Load(Application.levelToLoad);
 		}
 	}
 

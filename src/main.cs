@@ -444,7 +444,8 @@ UM_AdManager.LoadInterstitialAd();
 					// shown once the counter reaches reklamGelmeOlasilik, and the counter then
 					// resets. For example, with a value of 2, the first two game overs show
 					// nothing and the third shows the ad.
-					if(!reklamaktif && PlayerPrefs.GetInt("reklamGosterimi")>=reklamGelmeOlasilik){
+					if(!reklamaktif && !gosterilmedi && PlayerPrefs.GetInt("reklamGosterimi")>=reklamGelmeOlasilik){
+						gosterilmedi=true;
 						PlayerPrefs.SetInt("reklamGosterimi",0);
 						print("reklam gosterildi");
 						UM_AdManager.ShowInterstitialAd();

@@ -152,9 +152,9 @@ public class mainMenu : MonoBehaviour
 		// Interstitial counter: every menu visit without an ad adds 1, and an ad shows once the
 		// stored count reaches AnaMenuReklamOlasilik. With a threshold of 3, the ad comes on the
 		// fourth visit and the count resets to 0.
-		if (!reklam && PlayerPrefs.GetInt("anaMenuReklam") >= AnaMenuReklamOlasilik)
+		if (!reklam && !gosterilmedi && PlayerPrefs.GetInt("anaMenuReklam") >= AnaMenuReklamOlasilik)
         {
-			
+			gosterilmedi = true;
 			UM_AdManager.StartInterstitialAd();
 			print("reklam ana menu gosterildi");
 			reklam = true;
