@@ -80,7 +80,6 @@ public class GameTests : SceneTest
 	[Fact]
 	public void NoThrowWhileThePagesAreOpenOrThePointerIsOverThePauseButton()
 	{
-		PlayerPrefs.SetInt("soundActive", 1);
 		Run("load game", "set shotActive true", "click 540 960", "frames 1");
 		Assert.Equal(25, Scene<main>().ballNum);
 		main g = Play("load game", "frames 240", "press hoverPause", "click 540 960", "frames 1");
