@@ -132,11 +132,10 @@ public class mainMenu : MonoBehaviour
 		white.alpha -= Time.deltaTime*1.5f;
 
 		playpanel.transform.localScale = Vector3.Slerp(playpanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
-		// Each of these panels eases toward the play panel's current scale, not its own.
-		settingsPanel.transform.localScale = Vector3.Slerp(playpanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
-		tutorPanel.transform.localScale = Vector3.Slerp(playpanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
-		scorePanel.transform.localScale = Vector3.Slerp(playpanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
-		creditsPanel.transform.localScale = Vector3.Slerp(playpanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
+		settingsPanel.transform.localScale = Vector3.Slerp(settingsPanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
+		tutorPanel.transform.localScale = Vector3.Slerp(tutorPanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
+		scorePanel.transform.localScale = Vector3.Slerp(scorePanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
+		creditsPanel.transform.localScale = Vector3.Slerp(creditsPanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*1.8f);
 
 		playpanel.alpha += Time.deltaTime* 1.5f;
 		settingsPanel.alpha += Time.deltaTime* 1.5f;
@@ -334,7 +333,7 @@ public class mainMenu : MonoBehaviour
 		tutorPanel.alpha += Time.deltaTime* 3;
 		scorePanel.transform.localScale = Vector3.Slerp(scorePanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*4);
 		scorePanel.alpha += Time.deltaTime* 3;
-		creditsPanel.transform.localScale = Vector3.Slerp(scorePanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*4);
+		creditsPanel.transform.localScale = Vector3.Slerp(creditsPanel.transform.localScale, new Vector3(1, 1, 1), Time.deltaTime*4);
 		creditsPanel.alpha += Time.deltaTime* 3;
 		logo.alpha += Time.deltaTime* 3.5f;
 		creditsMenu.alpha -= Time.deltaTime * 5;
@@ -353,7 +352,7 @@ public class mainMenu : MonoBehaviour
 		tutorPanel.alpha -= Time.deltaTime * 3;
 		scorePanel.transform.localScale = Vector3.Slerp(scorePanel.transform.localScale, new Vector3(0, 0, 0), Time.deltaTime*4);
 		scorePanel.alpha -= Time.deltaTime * 3;
-		creditsPanel.transform.localScale = Vector3.Slerp(scorePanel.transform.localScale, new Vector3(0, 0, 0), Time.deltaTime*4);
+		creditsPanel.transform.localScale = Vector3.Slerp(creditsPanel.transform.localScale, new Vector3(0, 0, 0), Time.deltaTime*4);
 		creditsPanel.alpha -= Time.deltaTime * 3;
 		logo.alpha -= Time.deltaTime* 3.5f;
 		buttonColliders[0].GetComponent<Collider>().enabled = false;

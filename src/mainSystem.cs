@@ -164,8 +164,8 @@ public class mainSystem : MonoBehaviour
 			}
 		}
 
-		// pos eases toward 0 each GUI event.
-		if(pos > 0 || pos < 0)
+		// pos eases toward 0 once a frame, at the repaint.
+		if((pos > 0 || pos < 0) && Event.current.type == EventType.Repaint)
 		{
 			pos = Mathf.Lerp(pos, 0, Time.deltaTime * 3.5f); 
 		}

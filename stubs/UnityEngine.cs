@@ -307,6 +307,15 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) {}
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>The GUI event being handled: the host sends OnGUI once a frame, as its repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI
 	{
 		public static GUISkin skin;
