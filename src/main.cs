@@ -528,7 +528,7 @@ UM_AdManager.LoadInterstitialAd();
 			audioSource.GetComponent<AudioSource>().PlayOneShot(putBall);
 			// The ball spawns slightly offset from the camera ray origin and 1 unit forward in
 			// world z, then is pushed along the ray direction scaled by forceBall.
-			aa=Instantiate(ballPrefab[ballSelect],new Vector3(ray.origin.x+0.1f,ray.origin.y+0.1f,ray.origin.z+1),Quaternion.identity) as GameObject;
+			aa=Instantiate(ballPrefab[ballSelect],new Vector3(ray.origin.x+0.1f,ray.origin.y+0.1f,ray.origin.z+1),Quaternion.identity);
 			aa.GetComponent<Rigidbody>().AddForce(force*forceBall);
 			ballNum--;
 		}
@@ -539,13 +539,13 @@ UM_AdManager.LoadInterstitialAd();
 		levelinto--;
 		
 		if(levelinto==9 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 
 			levelCounter++;
 		}else if(levelinto ==8 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 
@@ -553,7 +553,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==7 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -561,7 +561,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==6 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -569,7 +569,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==5 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -577,7 +577,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==4 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -585,7 +585,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==3 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -593,7 +593,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==2 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -601,7 +601,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==1 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -609,7 +609,7 @@ UM_AdManager.LoadInterstitialAd();
 			
 		}
 		else if(levelinto ==0 && !tutorial){
-			curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+			curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			
@@ -625,7 +625,7 @@ UM_AdManager.LoadInterstitialAd();
 		if(levelCreate && levelinto<0 && !tutorial){
 			levelCreate=false;
 			if(!tutorial){
-				curLevel=(GameObject)Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
+				curLevel=Instantiate(levelPrefab[UnityEngine.Random.Range(levelRandomMin,levelRandomMax)],
 				new Vector3(curLevel.transform.position.x,curLevel.transform.position.y,curLevel.transform.position.z+levelArea),
 				Quaternion.identity);
 			}
