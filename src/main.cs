@@ -91,7 +91,7 @@ public class main : MonoBehaviour {
 	//set languages
 	public bool lang;
 
-	//game over ve ana menu buttonlarý için kullanýlacak texler
+	//game over ve ana menu buttonları için kullanılacak texler
 	public UILabel resum,resGam,exitMenu,
 					soldBall,skorLab,eniyi,
 					resGameSold,menuGameSold;
@@ -411,7 +411,7 @@ UM_AdManager.LoadInterstitialAd();
 				if(geriSayimby >0.5){
 					geriSayimPanel.alpha-=Time.deltaTime*1.8f;
 				}else{
-					//text Geriyi gostermek için kullanýlacak
+					//text Geriyi gostermek için kullanılacak
 					if(!lang){
 						gerisayimimg[3].enabled=false;
 						gerisayimimg[0].enabled=true;
